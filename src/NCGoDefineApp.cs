@@ -1,7 +1,6 @@
 using System.Data;
 using ApServerProvider;
 using System.Collections;
-using System.Text;
 namespace Com.Garravik.MES.App
 {
     public class NCGoDefineApp : BaseApp
@@ -52,7 +51,6 @@ namespace Com.Garravik.MES.App
         public DataTable Get_ExcelData(string order_no)
         {
             Hashtable ht = new Hashtable();            
-            StringBuilder str = new StringBuilder();
             // Nu is a blank placeholder column for the spreadsheet layout.
             string sql = "select c.part_spec part_spec,c.part_no part_no,' ' Nu,sum(b.qty) qty,d.lot_no lot_no,e.vendor_code vendor_code,f.locate_name locate_name,a.ruid ruid from  [g_nc_listMain] a "
             + "  left join [g_nc_listDetail]  b on a.order_no=b.order_no "
@@ -62,8 +60,8 @@ namespace Com.Garravik.MES.App
             + "  left join sys_locate f on d.locate_id=f.locate_id "
             + "  where a.order_no=@order_no group by c.part_no,c.part_spec,a.order_no,e.vendor_code,e.vendor_name,f.locate_name,d.lot_no,a.ruid";
             // Unlike the detail query, a null order number is added to the parameters as is.
-            str.Append(sql); ht.Add("@order_no", order_no);          
-            return _remotingProxy.GetDataTable(str.ToString(),ht);
+            ht.Add("@order_no", order_no);
+            return _remotingProxy.GetDataTable(sql, ht);
         }
     }
 }
